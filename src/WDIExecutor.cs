@@ -58,8 +58,10 @@ namespace LimelightInstallerClasses
             // overlap.
             process.Start();
             process.WaitForExit();
+            process.Dispose();
             process2.Start();
             process2.WaitForExit();
+            process2.Dispose();
         }
     }
 }
