@@ -24,11 +24,11 @@ namespace LimelightInstallerClasses
             base.Commit(savedState);
 
             // Paths hang off this assembly's folder, so RPIBOOT must be deployed beside it.
-            var assemblyFolder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "RPIBOOT");
-            var redistFolder = Path.Combine(assemblyFolder, "redist");
+            var rpibootFolder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "RPIBOOT");
+            var redistFolder = Path.Combine(rpibootFolder, "redist");
             var wdi = Path.Combine(redistFolder, "wdi-simple.exe");
 
-            Directory.SetCurrentDirectory(assemblyFolder);
+            Directory.SetCurrentDirectory(rpibootFolder);
 
             var processInfo = new ProcessStartInfo
             {
